@@ -70,7 +70,7 @@ public static class Program
 		}
 	}
 
-	static GameObject WithColliderAndSound(string name, GameObject parent = null, bool active = true)
+	static GameObject WithColliderAndSound(string name, GameObject parent, bool active)
 	{
 		GameObject obj = new GameObject(name, parent, active);
 		obj.AddComponent<Collider2D>();
