@@ -169,16 +169,11 @@ public class JobTests
 	public void TriggersFromAnotherTagChangeNothing()
 	{
 		Open("main1");
-		GameObject other = new GameObject("other");
-		other.AddComponent<Collider2D>();
+		new GameObject("other").AddComponent<Collider2D>();
 		foreach (string tool in new[] { "mou_nuoc2", "mou_xitkho", "muiten_car" })
 			Get(tool).SetActive(true);
 		foreach (string tool in new[] { "mou_nuoc2", "mou_xitkho", "sao1" })
-			for (int i = 0; i < 40; i++)
-			{
-				Engine.Trigger(Get(tool), other, true);
-				Engine.Trigger(Get(tool), other, false);
-			}
+			Pass(tool, "other", 40);
 		Engine.Frame(0);
 		Assert.True(Get("muiten_car").activeSelf);
 		Assert.Equal(1f, Get("giot nuoc").alpha);
