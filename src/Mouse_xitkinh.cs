@@ -5,6 +5,7 @@ public class Mouse_xitkinh : MonoBehaviour {
 	// Use this for initialization
 	void Start () 
 	{
+		solan=0;
 	}
 	
 	// Update is called once per frame

@@ -7,7 +7,6 @@ public class JobTests
 	static void Open(string level)
 	{
 		Engine.objects.Clear();
-		Mouse_xitkinh.solan = 0;
 		click_main1.xxx = false;
 		Engine.Layout = Program.Layout;
 		Program.Layout(level);
@@ -127,6 +126,16 @@ public class JobTests
 		Assert.False(Get("car_char").activeSelf);
 		Assert.True(Get("car_new").activeSelf);
 		Assert.True(Get("next_1").activeSelf);
+
+		foreach (string button in new[] { "next_1", "show", "replay", "play" })
+		{
+			Engine.Click(Get(button));
+			Engine.Frame(0);
+		}
+		Engine.Frame(0);
+		Engine.Frame(2);
+		Assert.Equal("main1", Application.loadedLevelName);
+		Assert.False(Get("car_new").activeSelf);
 	}
 
 	[Fact]
