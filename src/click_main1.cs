@@ -32,14 +32,14 @@ public class click_main1 : MonoBehaviour {
 			// Mouse_xitkho turns butt2_5's collider back on.
 			base.collider2D.enabled=false;
 			audio.Play();
-			Transform bg7 = GameObject.Find("muiten_main").transform.FindChild("muiten_car");
-			bg7.gameObject.SetActive(true);
+			Transform carArrow = GameObject.Find("muiten_main").transform.FindChild("muiten_car");
+			carArrow.gameObject.SetActive(true);
 
-			Transform bg7a = GameObject.Find("muiten_main").transform.FindChild("muiten1");
-			bg7a.gameObject.SetActive(false);
+			Transform stepArrow = GameObject.Find("muiten_main").transform.FindChild("muiten1");
+			stepArrow.gameObject.SetActive(false);
 
-			Transform bg3 = GameObject.Find("mouse_main").transform.FindChild("mou_nuoc1");
-			bg3.gameObject.SetActive(true);
+			Transform tool = GameObject.Find("mouse_main").transform.FindChild("mou_nuoc1");
+			tool.gameObject.SetActive(true);
 
 		
 		
@@ -48,14 +48,14 @@ public class click_main1 : MonoBehaviour {
 		{
 			base.collider2D.enabled=false;
 			audio.Play();
-			Transform bg7 = GameObject.Find("muiten_main").transform.FindChild("muiten_car");
-			bg7.gameObject.SetActive(true);
+			Transform carArrow = GameObject.Find("muiten_main").transform.FindChild("muiten_car");
+			carArrow.gameObject.SetActive(true);
 			
-			Transform bg7a = GameObject.Find("muiten_main").transform.FindChild("muiten2");
-			bg7a.gameObject.SetActive(false);
+			Transform stepArrow = GameObject.Find("muiten_main").transform.FindChild("muiten2");
+			stepArrow.gameObject.SetActive(false);
 			
-			Transform bg3 = GameObject.Find("mouse_main").transform.FindChild("mou_chai");
-			bg3.gameObject.SetActive(true);
+			Transform tool = GameObject.Find("mouse_main").transform.FindChild("mou_chai");
+			tool.gameObject.SetActive(true);
 			
 			
 			
@@ -64,14 +64,14 @@ public class click_main1 : MonoBehaviour {
 		{
 			base.collider2D.enabled=false;
 			audio.Play();
-			Transform bg7 = GameObject.Find("muiten_main").transform.FindChild("muiten_car");
-			bg7.gameObject.SetActive(true);
+			Transform carArrow = GameObject.Find("muiten_main").transform.FindChild("muiten_car");
+			carArrow.gameObject.SetActive(true);
 
-			Transform bg8 = GameObject.Find("muiten_main").transform.FindChild("muiten3");
-			bg8.gameObject.SetActive(false);
+			Transform stepArrow = GameObject.Find("muiten_main").transform.FindChild("muiten3");
+			stepArrow.gameObject.SetActive(false);
 
-			Transform bg3 = GameObject.Find("mouse_main").transform.FindChild("mou_xaphong");
-			bg3.gameObject.SetActive(true);
+			Transform tool = GameObject.Find("mouse_main").transform.FindChild("mou_xaphong");
+			tool.gameObject.SetActive(true);
 			
 			
 			
@@ -80,14 +80,14 @@ public class click_main1 : MonoBehaviour {
 		{
 			base.collider2D.enabled=false;
 			audio.Play();
-			Transform bg7 = GameObject.Find("muiten_main").transform.FindChild("muiten_car");
-			bg7.gameObject.SetActive(true);
+			Transform carArrow = GameObject.Find("muiten_main").transform.FindChild("muiten_car");
+			carArrow.gameObject.SetActive(true);
 			
-			Transform bg7a = GameObject.Find("muiten_main").transform.FindChild("muiten1");
-			bg7a.gameObject.SetActive(false);
+			Transform stepArrow = GameObject.Find("muiten_main").transform.FindChild("muiten1");
+			stepArrow.gameObject.SetActive(false);
 			
-			Transform bg3 = GameObject.Find("mouse_main").transform.FindChild("mou_nuoc2");
-			bg3.gameObject.SetActive(true);
+			Transform tool = GameObject.Find("mouse_main").transform.FindChild("mou_nuoc2");
+			tool.gameObject.SetActive(true);
 			
 		}
 		
@@ -95,14 +95,14 @@ public class click_main1 : MonoBehaviour {
 		{
 			base.collider2D.enabled=false;
 			audio.Play();
-			Transform bg7 = GameObject.Find("muiten_main").transform.FindChild("muiten_car");
-			bg7.gameObject.SetActive(true);
+			Transform carArrow = GameObject.Find("muiten_main").transform.FindChild("muiten_car");
+			carArrow.gameObject.SetActive(true);
 			
-			Transform bg7a = GameObject.Find("muiten_main").transform.FindChild("muiten1");
-			bg7a.gameObject.SetActive(false);
+			Transform stepArrow = GameObject.Find("muiten_main").transform.FindChild("muiten1");
+			stepArrow.gameObject.SetActive(false);
 			
-			Transform bg3 = GameObject.Find("mouse_main").transform.FindChild("mou_khan");
-			bg3.gameObject.SetActive(true);
+			Transform tool = GameObject.Find("mouse_main").transform.FindChild("mou_khan");
+			tool.gameObject.SetActive(true);
 			
 		}
 		
@@ -110,14 +110,14 @@ public class click_main1 : MonoBehaviour {
 		{
 			base.collider2D.enabled=false;
 			audio.Play();
-			Transform bg7 = GameObject.Find("muiten_main").transform.FindChild("muiten_car");
-			bg7.gameObject.SetActive(true);
+			Transform carArrow = GameObject.Find("muiten_main").transform.FindChild("muiten_car");
+			carArrow.gameObject.SetActive(true);
 
-			Transform bg9 = GameObject.Find("muiten_main").transform.FindChild("muiten2");
-			bg9.gameObject.SetActive(false);
+			Transform stepArrow = GameObject.Find("muiten_main").transform.FindChild("muiten2");
+			stepArrow.gameObject.SetActive(false);
 			
-			Transform bg3 = GameObject.Find("mouse_main").transform.FindChild("mou_xitkho");
-			bg3.gameObject.SetActive(true);
+			Transform tool = GameObject.Find("mouse_main").transform.FindChild("mou_xitkho");
+			tool.gameObject.SetActive(true);
 			
 		}
 		
@@ -125,14 +125,14 @@ public class click_main1 : MonoBehaviour {
 		{
 			base.collider2D.enabled=false;
 			audio.Play();
-			Transform bg7 = GameObject.Find("muiten_main").transform.FindChild("muiten_car");
-			bg7.gameObject.SetActive(true);
+			Transform carArrow = GameObject.Find("muiten_main").transform.FindChild("muiten_car");
+			carArrow.gameObject.SetActive(true);
 
-			Transform bg7a = GameObject.Find("muiten_main").transform.FindChild("muiten3");
-			bg7a.gameObject.SetActive(false);
+			Transform stepArrow = GameObject.Find("muiten_main").transform.FindChild("muiten3");
+			stepArrow.gameObject.SetActive(false);
 			
-			Transform bg3 = GameObject.Find("mouse_main").transform.FindChild("mou_kinh");
-			bg3.gameObject.SetActive(true);
+			Transform tool = GameObject.Find("mouse_main").transform.FindChild("mou_kinh");
+			tool.gameObject.SetActive(true);
 			
 			
 		}
@@ -142,23 +142,23 @@ public class click_main1 : MonoBehaviour {
 			// LoadLevel takes effect after this frame, so nhac is still found here and kept into
 			// main2.
 			Application.LoadLevel("main2");
-			Transform Lua = GameObject.Find("nhac").transform;
-			DontDestroyOnLoad(Lua.gameObject);
+			GameObject music = GameObject.Find("nhac");
+			DontDestroyOnLoad(music);
 		}
 		
 		if(base.name=="play")
 		{
 			Application.LoadLevel("main1");
-			Transform Lua = GameObject.Find("nhacnen").transform;
+			GameObject backgroundMusic = GameObject.Find("nhacnen");
 			// The title music is dropped when play starts main1.
-			Destroy(Lua.gameObject);
+			Destroy(backgroundMusic);
 			
 		}
 		if(base.name=="show")
 		{
-			Transform Lua = GameObject.Find("phukien").transform;
+			GameObject accessories = GameObject.Find("phukien");
 			// Kept across the load so it is still present in main3.
-			DontDestroyOnLoad(Lua.gameObject);
+			DontDestroyOnLoad(accessories);
 			
 			Application.LoadLevel("main3");
 			
@@ -170,14 +170,14 @@ public class click_main1 : MonoBehaviour {
 
 			// phukien and nhac were kept across loads by show and next_1, so they are destroyed
 			// before going back to main.
-			Transform ba = GameObject.Find("phukien").transform;
-			Destroy(ba.gameObject);          
-			Transform Lua = GameObject.Find("nhac").transform;
-			Destroy(Lua.gameObject);
-			Transform bb = GameObject.Find("nhacnen").transform;
+			GameObject accessories = GameObject.Find("phukien");
+			Destroy(accessories);          
+			GameObject music = GameObject.Find("nhac");
+			Destroy(music);
+			GameObject backgroundMusic = GameObject.Find("nhacnen");
 			// Renamed before it is kept, so a later Find("nhacnen") does not pick this object.
-			bb.name="nhacnennew";
-			DontDestroyOnLoad(bb.gameObject);
+			backgroundMusic.name="nhacnennew";
+			DontDestroyOnLoad(backgroundMusic);
 
 			Application.LoadLevel("main");
 			xxx=true;
