@@ -21,11 +21,11 @@ public class Mouse_nuoc2 : MonoBehaviour
 		if(this.solan==40)
 		{
 
-			Transform bg3 = GameObject.Find("mouse_main").transform.FindChild("mou_nuoc2");
-			bg3.gameObject.SetActive(false);
+			Transform tool = GameObject.Find("mouse_main").transform.FindChild("mou_nuoc2");
+			tool.gameObject.SetActive(false);
 			
-			Transform bg4 = GameObject.Find("muiten_main").transform.FindChild("muiten1");
-			bg4.gameObject.SetActive(true);
+			Transform nextArrow = GameObject.Find("muiten_main").transform.FindChild("muiten1");
+			nextArrow.gameObject.SetActive(true);
 
 			Transform butt1 = GameObject.Find("butt_main").transform.FindChild("butt_main1");
 			butt1.gameObject.SetActive(false);
@@ -42,8 +42,8 @@ public class Mouse_nuoc2 : MonoBehaviour
 	{
 		if(other.tag=="box_xe")
 		{
-			Transform bg5 = GameObject.Find("muiten_main").transform.FindChild("muiten_car");
-			bg5.gameObject.SetActive(false);
+			Transform carArrow = GameObject.Find("muiten_main").transform.FindChild("muiten_car");
+			carArrow.gameObject.SetActive(false);
 
 			// vacham clears only on exit, so one pass over the car counts once.
 			if(vacham==false)
@@ -55,13 +55,12 @@ public class Mouse_nuoc2 : MonoBehaviour
 					solan= solan+1;
 				}
 
-				float tonga = solan ;
-				GameObject a = GameObject.Find("giot nuoc").gameObject;
-				iTween.FadeTo(a.gameObject,0,0);
+				GameObject waterDrops = GameObject.Find("giot nuoc");
+				iTween.FadeTo(waterDrops,0,0);
 				
-				iTween.ScaleTo(a.gameObject,new Vector3(1,1,1),0);
+				iTween.ScaleTo(waterDrops,new Vector3(1,1,1),0);
 				// Opacity follows the strokes: 20 strokes give 20/40 = 0.5.
-				iTween.FadeTo(a.gameObject,tonga/40,0);
+				iTween.FadeTo(waterDrops,solan/40f,0);
 			}
 
 			if(modan==false)
@@ -69,9 +68,8 @@ public class Mouse_nuoc2 : MonoBehaviour
 				solan1--;
 				
 				// bong fades down from 40/40; after 10 strokes it is at 30/40 = 0.75.
-				float tonga = solan1 ;
-				Transform a = GameObject.Find("bong").transform;
-				iTween.FadeTo(a.gameObject,tonga/40,0);
+				GameObject bong = GameObject.Find("bong");
+				iTween.FadeTo(bong,solan1/40f,0);
 				modan=true;
 			}
 
