@@ -34,19 +34,19 @@ public class Mouse_xitkho : MonoBehaviour
 			if(solan>0)
 			{
 				solan--;
-				Transform bg5 = GameObject.Find("muiten_main").transform.FindChild("muiten_car");
-				bg5.gameObject.SetActive(false);
+				Transform carArrow = GameObject.Find("muiten_main").transform.FindChild("muiten_car");
+				carArrow.gameObject.SetActive(false);
 			}
 			if(solan<=0)
 			{
-				Transform bg3 = GameObject.Find("mouse_main").transform.FindChild("mou_xitkho");
-				bg3.gameObject.SetActive(false);
+				Transform tool = GameObject.Find("mouse_main").transform.FindChild("mou_xitkho");
+				tool.gameObject.SetActive(false);
 				
-				Transform bg4 = GameObject.Find("muiten_main").transform.FindChild("muiten3");
-				bg4.gameObject.SetActive(true);
+				Transform nextArrow = GameObject.Find("muiten_main").transform.FindChild("muiten3");
+				nextArrow.gameObject.SetActive(true);
 
-				Transform ba = GameObject.Find("butt2_5").transform;
-				ba.collider2D.enabled=true;
+				Transform glassButton = GameObject.Find("butt2_5").transform;
+				glassButton.collider2D.enabled=true;
 			}
 		}
 	}
