@@ -10,23 +10,23 @@ public class Mouse_xitkinh : MonoBehaviour {
 	
 	// Update is called once per frame
 	public static int solan;
-	int check;
+	int passes;
 	bool vacham;
-	bool xxx;
+	bool done;
 
 	/// <summary>
 	/// solan is static and shared by every Mouse_xitkinh. Once 3 have finished, only the object
-	/// named sao1 acts, and xxx keeps it to one run.
+	/// named sao1 acts, and done keeps it to one run.
 	/// </summary>
 	void Update () 
 	{
-		if (solan==3&&base.name=="sao1"&&xxx==false) 
+		if (solan==3&&base.name=="sao1"&&done==false) 
 		{
-			xxx=true;
+			done=true;
 			// The car swap waits 2 seconds after the tool is hidden.
 			Invoke("waitingtime1",2f);
-			Transform bg3 = GameObject.Find("mouse_main").transform.FindChild("mou_kinh");
-			bg3.gameObject.SetActive(false);
+			Transform tool = GameObject.Find("mouse_main").transform.FindChild("mou_kinh");
+			tool.gameObject.SetActive(false);
 			
 		}
 		
@@ -35,14 +35,14 @@ public class Mouse_xitkinh : MonoBehaviour {
 
 	void waitingtime1()
 	{
-		Transform bg3 = GameObject.Find("bg3").transform.FindChild("car_char");
-		bg3.gameObject.SetActive(false);
+		Transform carChar = GameObject.Find("bg3").transform.FindChild("car_char");
+		carChar.gameObject.SetActive(false);
 
-		Transform bg7 = GameObject.Find("bg3").transform.FindChild("car_new");
-		bg7.gameObject.SetActive(true);
+		Transform carNew = GameObject.Find("bg3").transform.FindChild("car_new");
+		carNew.gameObject.SetActive(true);
 
-		Transform bg4 = GameObject.Find("bg3").transform.FindChild("next_1");
-		bg4.gameObject.SetActive(true);
+		Transform nextButton = GameObject.Find("bg3").transform.FindChild("next_1");
+		nextButton.gameObject.SetActive(true);
 	}
 
 
@@ -55,16 +55,16 @@ public class Mouse_xitkinh : MonoBehaviour {
 				other.audio.Play();
 			}
 
-			Transform bg7 = GameObject.Find("muiten_main").transform.FindChild("muiten_car");
-			bg7.gameObject.SetActive(false);
+			Transform carArrow = GameObject.Find("muiten_main").transform.FindChild("muiten_car");
+			carArrow.gameObject.SetActive(false);
 
 			if(vacham==false)
 			{
 				vacham=true;
-				check++;
+				passes++;
 
 				// Only the fifth separate entry matches, so each object adds to solan once.
-				if(check==5)
+				if(passes==5)
 				{
 					solan++;
 					foreach(Transform child in this.transform)
