@@ -27,7 +27,6 @@ namespace UnityEngine
 			Engine.objects.Add(this);
 		}
 
-		public GameObject gameObject => this;
 		public GameObject root => transform.parent == null ? this : transform.parent.gameObject.root;
 		public bool activeInHierarchy => activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 
@@ -58,7 +57,7 @@ namespace UnityEngine
 	{
 		public GameObject gameObject;
 		public Transform transform => gameObject.transform;
-		public string name { get => gameObject.name; set => gameObject.name = value; }
+		public string name => gameObject.name;
 		public string tag => gameObject.tag;
 		public AudioSource audio => gameObject.GetComponent<AudioSource>();
 		public Collider2D collider2D => gameObject.GetComponent<Collider2D>();
